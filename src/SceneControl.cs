@@ -53,14 +53,12 @@ public class SceneControl : MonoBehaviour
 	void Update ()
 	{
 		
-		// Adds the total elapsed time each frame rather than the frame delta, so the timers grow
-		// much faster than real seconds.
-		timer1 += Time.time;
-		timer2 += Time.time;
-		timer3 += Time.time;
-		timer4 += Time.time;
-		timer5 += Time.time;
-		timer6 += Time.time;
+		timer1 += Time.deltaTime;
+		timer2 += Time.deltaTime;
+		timer3 += Time.deltaTime;
+		timer4 += Time.deltaTime;
+		timer5 += Time.deltaTime;
+		timer6 += Time.deltaTime;
 		
 		
 		// Each later threshold must exceed the one before it, or a camera is shown and hidden in
