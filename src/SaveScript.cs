@@ -78,6 +78,8 @@ public class SaveScript : MonoBehaviour
 		if (GUILayout.Button(string.Empty, drPhil))
 		{
 			Application.LoadLevel (0);
+			// Game time runs again on the main menu; this window is not there to set it back.
+			Time.timeScale = 1;
 			// Clears the clock so a fresh game starts at 0am.
 			TimeManager.time = 0;
 		}

@@ -25,6 +25,21 @@ public class Play
 	/// <summary>New Game, then Skip: the first night.</summary>
 	public Play ToFirstNight() => Do("click 700 230", "wait 0.1", "click 900 540", "wait 0.1");
 
+	/// <summary>6am: the next night loads at the end of the next frame, and plays its first frame.</summary>
+	public Play NextNight()
+	{
+		TimeManager.time = 6;
+		return Do("wait 0.04");
+	}
+
+	/// <summary>Keeps the enemies from coming for the player, so that the clock runs undisturbed.</summary>
+	public Play Calm()
+	{
+		Get<GrannyScript>("Granny").timeBetweenEnable = 10000;
+		Get<MonsterScript>("Monster").timeBetweenEnable = 10000;
+		return this;
+	}
+
 	/// <summary>Plays frame by frame until the condition holds; fails past the seconds given.</summary>
 	public Play Until(Func<bool> condition, float seconds)
 	{
