@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static bool operator ==(Object a, Object b) => IsNull(a) ? IsNull(b) : !IsNull(b) && ReferenceEquals(a, b);
 		public static bool operator !=(Object a, Object b) => !(a == b);
 		static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
-		public override bool Equals(object other) => other is Object o && this == o;
+		public override bool Equals(object other) => ReferenceEquals(this, other);
 		public override int GetHashCode() => base.GetHashCode();
 
 		// The object goes at the end of the frame.
