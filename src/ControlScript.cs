@@ -154,8 +154,8 @@ public class ControlScript : MonoBehaviour {
 
 		//If the control gameobject is not there
 		if (child == null) {
-			//To make it show up again after deletion
-			child.SetActive (true);
+			//Look it up again, as it can't be shown while it is gone
+			child = GameObject.Find ("GameControl");
 		}
 		//Set the lightning plane to not be seen at the start
 		whiteStrike.SetActive (false);

@@ -75,8 +75,8 @@ public class DoorScript : MonoBehaviour {
 			//to make the door open by the timer
 			timer += Time.deltaTime;
 			// timer goes back to zero on each open, so the open sound repeats every timeDoorOpen
-			// seconds while Granny stays. timer2 never resets, so once 5 seconds have built up,
-			// audio stops on every stay frame.
+			// seconds while Granny stays. timer2 goes back to zero on each stop, so the audio is
+			// stopped once every 5 seconds of stay.
 			timer2 += Time.deltaTime;
 			
 			//if the timer is higher than this
@@ -93,6 +93,7 @@ public class DoorScript : MonoBehaviour {
 			//if the timer is higher than this
 			if (timer2 >= 5f)
 			{
+				timer2 = 0f;
 				//To stop the sound
 				audio.Stop();
 				

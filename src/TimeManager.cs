@@ -16,16 +16,16 @@ public class TimeManager : MonoBehaviour
 	public int timeValue;
 	
 	/// <summary>
-	/// Each night keeps its own counter; the starting values only delay the first tick until the
-	/// counter is reset.
+	/// Each night keeps its own counter, starting at 0, so a night's first hour takes its full
+	/// interval.
 	/// </summary>
-	public float timer = 30;
-	public float timer2 = 40;
-	public float timer3 = 50;
-	public float timer4 = 60;
-	public float timer5 = 70;
-	public float timer6 = 80;
-	public float timer7 = 90;
+	public float timer;
+	public float timer2;
+	public float timer3;
+	public float timer4;
+	public float timer5;
+	public float timer6;
+	public float timer7;
 	
 	public static Text text;
 	

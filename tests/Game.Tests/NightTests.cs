@@ -11,10 +11,10 @@ public class NightTests
 	[Fact]
 	public void TheClockShowsTheNightAndGoesUpEvery25Seconds()
 	{
-		var play = new Play().ToFirstNight().Calm();
+		var play = new Play().ToFirstNight().Calm().Do("wait 24.9");
+		Assert.Equal("0am 1st Night", Clock);
+		play.Do("wait 0.2");
 		Assert.Equal("1am 1st Night", Clock);
-		play.Do("wait 25");
-		Assert.Equal("2am 1st Night", Clock);
 	}
 
 	[Fact]
@@ -23,12 +23,10 @@ public class NightTests
 		var play = new Play().ToFirstNight();
 		for (int night = 2; night <= 7; night++)
 		{
-			play.NextNight().Calm().Do("wait 0.02");
-			Assert.Equal("1am " + Nights[night - 1] + " Night", Clock);
-			play.Do("wait " + (20 + 5 * night - 0.1f));
-			Assert.Equal(1, TimeManager.time);
+			play.NextNight().Calm().Do("wait " + (20 + 5 * night - 0.1f));
+			Assert.Equal("0am " + Nights[night - 1] + " Night", Clock);
 			play.Do("wait 0.2");
-			Assert.Equal(2, TimeManager.time);
+			Assert.Equal(1, TimeManager.time);
 		}
 	}
 

@@ -9,7 +9,9 @@ public class PlayerTests
 	[Fact]
 	public void TheFlashlightStunsGrannyAndDrainsEnergy()
 	{
-		new Play().ToFirstNight().Do("click 950 250", "wait 1.1");
+		var play = new Play().ToFirstNight();
+		TimeManager.time = 1;
+		play.Do("click 950 250", "wait 1.1");
 		Assert.True(Play.Get<Light>("Flashlight").enabled);
 		Assert.Equal("audio playing", Play.State<AudioSource>("Flashlighting"));
 		Assert.False(Play.Get<NavMeshAgent>("Granny").enabled);
@@ -21,8 +23,9 @@ public class PlayerTests
 	[Fact]
 	public void EnergyAtZeroPutsTheLightOutAndIsRefilledAt0am()
 	{
-		var play = new Play().ToFirstNight().Do("click 950 250", "wait 0.02");
-		play.Until(() => !Play.Get<Light>("Flashlight").enabled, 10.1f).Do("wait 1");
+		var play = new Play().ToFirstNight();
+		TimeManager.time = 1;
+		play.Do("click 950 250", "wait 0.02").Until(() => !Play.Get<Light>("Flashlight").enabled, 10.1f).Do("wait 1");
 		Assert.Equal(0, PoScript.currentEnergy);
 		Assert.True(Play.Get<Image>("EnergyImage").color.a < 0.01f);
 		TimeManager.time = 0;
