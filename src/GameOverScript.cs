@@ -28,12 +28,12 @@ public class GameOverScript : MonoBehaviour {
 		//To follow the same style
 		GUI.skin.button = lose;
 		//To try and again based on ratios
-		if (GUI.Button (new Rect (Screen.width * 0.58015267175572516717557251908397f, Screen.height * 0.44444444444444444444444444444444f, Screen.width * 0.45801526717557251908396946564885f, Screen.height * 0.07936507936507936507936507936508f), "Try Again", lose)) {
+		if (GUI.Button (new Rect (Screen.width * 0.580152672f, Screen.height * 0.444444444f, Screen.width * 0.458015267f, Screen.height * 0.0793650794f), "Try Again", lose)) {
 			//activates the controls to run properly
 			activateControls();
 		}
 		//To give up and go back tothe main menu activates the scripts
-		if (GUI.Button (new Rect (Screen.width * 0.59236641221374045801526717557252f, Screen.height * 0.53968253968253968253968253968254f, Screen.width * 0.45801526717557251908396946564885f, Screen.height * 0.07936507936507936507936507936508f),"Give Up", lose)) {
+		if (GUI.Button (new Rect (Screen.width * 0.592366412f, Screen.height * 0.53968254f, Screen.width * 0.458015267f, Screen.height * 0.0793650794f),"Give Up", lose)) {
 			//To go back to the original page
 			Application.LoadLevel ("MainMenu");
 		}
