@@ -105,7 +105,7 @@ public class PoScript : MonoBehaviour {
 		granSkin2 = GameObject.Find ("GrannyEye").GetComponent<SkinnedMeshRenderer>();
 		granSkin3 = GameObject.Find ("GrannySkin").GetComponent<SkinnedMeshRenderer>();
 
-		shadowSkin = GameObject.Find ("MonsterSkin").GetComponent<SkinnedMeshRenderer>();;
+		shadowSkin = GameObject.Find ("MonsterSkin").GetComponent<SkinnedMeshRenderer>();
 		shadowSkin2 = GameObject.Find ("MonsterEye").GetComponent<SkinnedMeshRenderer>();
 
 		//used for draining energy

@@ -207,7 +207,7 @@ public class PoScriptPC : MonoBehaviour
 	public void TakeDamage (int amount)
 	{
 		// Nothing clamps this at zero, so the slider can be handed negative values.
-		currentEnergy = currentEnergy -= amount;
+		currentEnergy -= amount;
 		
 		energySlider.value = currentEnergy;
 		
